@@ -1,0 +1,10 @@
+using System;
+
+namespace GoogleMobileAds.Api {
+    /// <summary>
+    /// Carries the custom native template ad that raised the event.
+    /// </summary>
+    public class CustomNativeEventArgs : EventArgs {
+        public CustomNativeTemplateAd nativeAd { get; set; }
+    }
+}
