@@ -62,6 +62,10 @@ public class JobTests : Play
         Swipe(shield);
         Assert.Equal(2, Find<ShieldSpawner>().level);
         Assert.Contains("points text 2", Printed);
+        Do("release");
+        float[] paused = UnityEngine.Object.FindObjectsOfType<Break>().Select(b => b.transform.position.y).ToArray();
+        Engine.Wait(2);
+        Assert.Equal(paused, UnityEngine.Object.FindObjectsOfType<Break>().Select(b => b.transform.position.y));
     }
 
     [Fact]
@@ -76,7 +80,7 @@ public class JobTests : Play
         Assert.Equal(0.6f, ((Image)Get(Find<UIManager>(), "hp")).fillAmount);
         Do("press 3 -4");
         WaitFor("gameOverScreen shown");
-        Assert.Single(Printed.Split('\n').Where(l => l == "continueScreen shown"));
+        Assert.Single(Printed.Split('\n'), l => l == "continueScreen shown");
     }
 
     [Fact]
@@ -198,8 +202,9 @@ public class JobTests : Play
         }
         Assert.DoesNotContain("continueScreen shown", Printed);
         Assert.Equal("myAds", Find<kill>().transform.parent.gameObject.name);
+        Engine.Wait(2.9f);
         Assert.DoesNotContain("closeButton shown", Printed);
-        Engine.Wait(3);
+        Engine.Wait(0.2f);
         Assert.Contains("closeButton shown", Printed);
         Do("click kill GoTo", "click kill Kill");
         Assert.Contains("open URL https://ads.example/", Printed);

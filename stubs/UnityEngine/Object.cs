@@ -56,8 +56,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
 
-        public bool activeSelf => active;
-
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
@@ -127,6 +125,18 @@ namespace UnityEngine
         internal Component Clone()
         {
             return (Component)MemberwiseClone();
+        }
+
+        /// <summary>
+        /// Sets what the component shows, printing a line when it changes.
+        /// </summary>
+        internal void Show<T>(ref T shown, T value, string what)
+        {
+            if (!Equals(shown, value))
+            {
+                Engine.Print($"{gameObject.name} {what} {value}");
+            }
+            shown = value;
         }
     }
 

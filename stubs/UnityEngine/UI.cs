@@ -11,14 +11,7 @@ namespace UnityEngine.UI
         public float fillAmount
         {
             get => fill;
-            set
-            {
-                if (fill != value)
-                {
-                    Engine.Print($"{gameObject.name} fill {value}");
-                }
-                fill = value;
-            }
+            set => Show(ref fill, value, "fill");
         }
 
         internal override string Seen => (sprite == null ? "" : sprite.name + " ") + $"{color} fill {fill}";
@@ -31,14 +24,7 @@ namespace UnityEngine.UI
         public string text
         {
             get => shown;
-            set
-            {
-                if (shown != value)
-                {
-                    Engine.Print($"{gameObject.name} text {value}");
-                }
-                shown = value;
-            }
+            set => Show(ref shown, value, "text");
         }
 
         internal override string Seen => $"text \"{shown}\"";
@@ -51,14 +37,7 @@ namespace UnityEngine.UI
         public float value
         {
             get => current;
-            set
-            {
-                if (current != value)
-                {
-                    Engine.Print($"{gameObject.name} slider {value}");
-                }
-                current = value;
-            }
+            set => Show(ref current, value, "slider");
         }
 
         internal override string Seen => $"slider {current}";

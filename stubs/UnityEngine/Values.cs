@@ -153,7 +153,6 @@ namespace UnityEngine
 
         public static string path
         {
-            get => file;
             set
             {
                 file = value;
