@@ -9,7 +9,6 @@ public class PlayGames : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        leaderboardID = "YOUR_LEADERBOARD_ID";
         PlayGamesClientConfiguration config = new PlayGamesClientConfiguration.Builder().Build();
         PlayGamesPlatform.InitializeInstance(config);
         PlayGamesPlatform.Activate();

@@ -90,6 +90,7 @@ public class JobTests : Play
         StartRun();
         WaitFor("continueScreen shown");
         Do("click UIManager ContinueButton false", "click UIManager leaderboardsMenu");
+        Assert.Equal("com.welnerex.shieldbreaker.shield_breaking_highscore", PlayGames.leaderboardID);
         Assert.Contains("gameOverScreen shown", Printed);
         Assert.Contains("ad: interstitial shown", Printed);
         Assert.Contains("money=0", Saved);
