@@ -266,62 +266,61 @@ public class Break : MonoBehaviour
 
     void InitMasks()
     {
-        Sprite newSprite;
         if (direction == "b-t")
         {
             mask1.sprite = vertical_left;
             mask2.sprite = vertical_right;
             arrow.sprite = arrow_up;
-            broken1_arrow.sprite = newSprite = arrow_up;
-            broken2_arrow.sprite = newSprite;
+            broken1_arrow.sprite = arrow_up;
+            broken2_arrow.sprite = arrow_up;
         }
         else if (direction == "l-r")
         {
             mask1.sprite = horizontal_top;
             mask2.sprite = horizontal_bottom;
             arrow.sprite = arrow_right;
-            broken1_arrow.sprite = newSprite = arrow_right;
-            broken2_arrow.sprite = newSprite;
+            broken1_arrow.sprite = arrow_right;
+            broken2_arrow.sprite = arrow_right;
         }
         else if (direction == "r-l")
         {
             mask1.sprite = horizontal_top;
             mask2.sprite = horizontal_bottom;
             arrow.sprite = arrow_left;
-            broken1_arrow.sprite = newSprite = arrow_left;
-            broken2_arrow.sprite = newSprite;
+            broken1_arrow.sprite = arrow_left;
+            broken2_arrow.sprite = arrow_left;
         }
         else if (direction == "tr-bl")
         {
             mask1.sprite = diagonal_top_left;
             mask2.sprite = diagonal_bot_right;
             arrow.sprite = arrow_botleft;
-            broken1_arrow.sprite = newSprite = arrow_botleft;
-            broken2_arrow.sprite = newSprite;
+            broken1_arrow.sprite = arrow_botleft;
+            broken2_arrow.sprite = arrow_botleft;
         }
         else if (direction == "bl-tr")
         {
             mask1.sprite = diagonal_top_left;
             mask2.sprite = diagonal_bot_right;
             arrow.sprite = arrow_topright;
-            broken1_arrow.sprite = newSprite = arrow_topright;
-            broken2_arrow.sprite = newSprite;
+            broken1_arrow.sprite = arrow_topright;
+            broken2_arrow.sprite = arrow_topright;
         }
         else if (direction == "tl-br")
         {
             mask1.sprite = diagonal_top_right;
             mask2.sprite = diagonal_bot_left;
             arrow.sprite = arrow_botright;
-            broken1_arrow.sprite = newSprite = arrow_botright;
-            broken2_arrow.sprite = newSprite;
+            broken1_arrow.sprite = arrow_botright;
+            broken2_arrow.sprite = arrow_botright;
         }
         else if (direction == "br-tl")
         {
             mask1.sprite = diagonal_top_right;
             mask2.sprite = diagonal_bot_left;
             arrow.sprite = arrow_topleft;
-            broken1_arrow.sprite = newSprite = arrow_topleft;
-            broken2_arrow.sprite = newSprite;
+            broken1_arrow.sprite = arrow_topleft;
+            broken2_arrow.sprite = arrow_topleft;
         }
 
     }
