@@ -98,67 +98,67 @@ public class Break : MonoBehaviour
         float horizontal = 0, vertical = 0;
         if (startPos.y > endPos.y + 1)
         {
-            horizontal = -1;
+            vertical = -1;
         }
         else if (startPos.y < endPos.y - 1)
         {
-            horizontal = 1;
+            vertical = 1;
         }
         if (startPos.x > endPos.x + 1)
         {
-            vertical = -1;
+            horizontal = -1;
         }
         else if (startPos.x < endPos.x - 1)
         {
-            vertical = 1;
+            horizontal = 1;
         }
-        if (horizontal == 0)
+        if (vertical == 0)
         {
-            if (vertical == 0)
+            if (horizontal == 0)
             {
             }
-            else if (vertical == -1)
+            else if (horizontal == -1)
             {
                 Debug.Log("horizontal: right > left");
                 direction = "r-l";
             }     
-            else if (vertical == 1)
+            else if (horizontal == 1)
             {
                 Debug.Log("horizontal: left > right");
                 direction = "l-r";
             }      
         }
-        else if (horizontal == -1)
+        else if (vertical == -1)
         {
-            if (vertical == 0)
+            if (horizontal == 0)
             {
                 Debug.Log("vertical: top > bottom");
                 direction = "t-b";
             }
-            else if (vertical == -1)
+            else if (horizontal == -1)
             {
                 Debug.Log("top right > bottom left");
                 direction = "tr-bl";
             }
-            else if (vertical == 1)
+            else if (horizontal == 1)
             {
                 Debug.Log("top left > bottom right");
                 direction = "tl-br";
             }
         }
-        else if (horizontal == 1)
+        else if (vertical == 1)
         {
-            if (vertical == 0)
+            if (horizontal == 0)
             {
                 Debug.Log("vertical: bottom > top");
                 direction = "b-t";
             }
-            else if (vertical == -1)
+            else if (horizontal == -1)
             {
                 Debug.Log("bottom right > top left");
                 direction = "br-tl";
             }
-            else if (vertical == 1)
+            else if (horizontal == 1)
             {
                 Debug.Log("bottom left > top right");
                 direction = "bl-tr";
@@ -171,67 +171,67 @@ public class Break : MonoBehaviour
         float horizontal = 0, vertical = 0;
         if (startPos.y > endPos.y + 1)
         {
-            horizontal = -1;
+            vertical = -1;
         }
         else if (startPos.y < endPos.y - 1)
         {
-            horizontal = 1;
+            vertical = 1;
         }
         if (startPos.x > endPos.x + 1)
         {
-            vertical = -1;
+            horizontal = -1;
         }
         else if (startPos.x < endPos.x - 1)
         {
-            vertical = 1;
+            horizontal = 1;
         }
-        if (horizontal == 0)
+        if (vertical == 0)
         {
-            if (vertical == 0)
+            if (horizontal == 0)
             {
             }
-            else if (vertical == -1)
+            else if (horizontal == -1)
             {
                 if (direction == "r-l")
                     return true;
             }
-            else if (vertical == 1)
+            else if (horizontal == 1)
             {
                 if (direction == "l-r")
                     return true;
             }
         }
-        else if (horizontal == -1)
+        else if (vertical == -1)
         {
-            if (vertical == 0)
+            if (horizontal == 0)
             {
                 if (direction == "t-b")
                     return true;
             }
-            else if (vertical == -1)
+            else if (horizontal == -1)
             {
                 if (direction == "tr-bl")
                     return true;
             }
-            else if (vertical == 1)
+            else if (horizontal == 1)
             {
                 if (direction == "tl-br")
                     return true;
             }
         }
-        else if (horizontal == 1)
+        else if (vertical == 1)
         {
-            if (vertical == 0)
+            if (horizontal == 0)
             {
                 if (direction == "b-t")
                     return true;
             }
-            else if (vertical == -1)
+            else if (horizontal == -1)
             {
                 if (direction == "br-tl")
                     return true;
             }
-            else if (vertical == 1)
+            else if (horizontal == 1)
             {
                 if (direction == "bl-tr")
                     return true;
