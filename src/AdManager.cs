@@ -10,7 +10,7 @@ public class AdManager : MonoBehaviour
     private string appID;
     private static InterstitialAd interInstance;
     private static RewardBasedVideoAd rewardInstance;
-    private float storeVolume1;
+    private float storedMusicVolume;
 
     [Header("Android")]        [SerializeField] string android_appID = "YOUR_ANDROID_APP_ID";
     [SerializeField] string android_interID = "YOUR_ANDROID_INTERSTITIAL_ID";
@@ -100,18 +100,18 @@ public class AdManager : MonoBehaviour
 
     public void HandleOnAdOpening(object sender, System.EventArgs args)
     {
-        storeVolume1 = GameManager.instance.musicSource.volume;
+        storedMusicVolume = GameManager.instance.musicSource.volume;
         GameManager.instance.musicSource.volume = 0;
     }
     public void HandleOnAdClosed(object sender, System.EventArgs args)
     {
-        GameManager.instance.musicSource.volume = storeVolume1;
+        GameManager.instance.musicSource.volume = storedMusicVolume;
         FindObjectOfType<UIManager>().TakeDamage(0);
     }
     public void HandleOnAdRewarded(object sender, Reward args)
     {
         FindObjectOfType<UIManager>().Heal(3);
-        GameManager.instance.musicSource.volume = storeVolume1;
+        GameManager.instance.musicSource.volume = storedMusicVolume;
     }
 
     void NoAdLoaded()
