@@ -278,7 +278,7 @@ public class UIManager : MonoBehaviour
         AdManager.instance.rewardCompleted = false;
         FindObjectOfType<ShieldSpawner>().gameStarted = false;
         FindObjectOfType<ShieldSpawner>().level = 0;
-        GameObject go = Instantiate(startShield, startShield.transform.position, Quaternion.identity);
+        Instantiate(startShield, startShield.transform.position, Quaternion.identity);
         gameOverScreen.SetActive(false);
         FindObjectOfType<Weapon>().gameStarted = false;
         FindObjectOfType<Weapon>().canPickup = true;
